@@ -1,7 +1,6 @@
 using UnityEngine;
 using GoogleMobileAds.Api;
 using System;
-using UnityEngine.UI;
 
 /// <summary>
 /// Static wrapper that holds one banner and one interstitial for the whole app. The interstitial
@@ -38,7 +37,7 @@ public class mod_admob
 
 	public static void RequestInterstitial()
 	{
-		string adUnitId = config.admob_android_full_id;
+		string adUnitId = FullScreenkey;
 		Debug.Log ("ads id:" + adUnitId);
 		// The previous ad is destroyed before being replaced, so its native resources are released
 		// and its handlers stop firing.
@@ -49,9 +48,9 @@ public class mod_admob
 		interstitial = new InterstitialAd (adUnitId);
 
 		// Called when an ad request has successfully loaded.
-		interstitial.OnAdLoaded += HandleAdLoaded;
+		interstitial.OnAdLoaded += HandleAdLoadedFullScreen;
 		// Called when an ad request failed to load.
-		interstitial.OnAdFailedToLoad += HandleAdFailedToLoad;
+		interstitial.OnAdFailedToLoad += HandleAdFailedToLoadFullscreen;
 		// Called when an ad is shown.
 		interstitial.OnAdOpening += HandleAdOpened;
 		// Called when the ad is closed.
@@ -74,7 +73,7 @@ public class mod_admob
 		}
 
 		if (isDown) {
-			string adUnitId = config.admob_android_banner_id;
+			string adUnitId = key;
 			Debug.Log ("ads id:" + adUnitId);
 			// Create a smart banner at the bottom of the screen.
 			bannerView = new BannerView (adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
@@ -91,7 +90,7 @@ public class mod_admob
 			Debug.Log ("Requested Banner Ad");
 		} else {
 			
-			string adUnitId = config.admob_android_banner_id;
+			string adUnitId = key;
 
 			// Create a smart banner at the top of the screen.
 			bannerView = new BannerView (adUnitId, AdSize.SmartBanner, AdPosition.Top);

@@ -66,7 +66,7 @@ public class pizza_move_tool_bar : MonoBehaviour {
 	public void checktheend(){
 		// Only the last stop fades in the finished pizza and shows an ad.
 		if (current_pos == pos.Length - 1){
-			touch_drag.atlas=null;
+			pizza_touch_drag.atlas=null;
 			twalpha.ResetToBeginning();
 			twalpha.Play();
 			
