@@ -186,7 +186,7 @@ public static class Program {
 		Touch (Make ("touch").AddComponent<touch_egg> (), egg);
 	}
 
-	static UISprite Sprite (string name, UIAtlas atlas, string spriteName, GameObject parent = null) {
+	static UISprite Widget (string name, UIAtlas atlas, string spriteName, GameObject parent = null) {
 		UISprite s = Make (name, parent).AddComponent<UISprite> ();
 		s.atlas = atlas;
 		s.spriteName = spriteName;
@@ -196,10 +196,10 @@ public static class Program {
 	static void Pizza () {
 		var bases = new UIAtlas { name = "bases" };
 		var items = new UIAtlas { name = "items" };
-		UISprite pie = Sprite ("pie", items, "plate"), inside = Sprite ("pie_inside", bases, "circle_");
-		UISprite insidex = Sprite ("pie_insidex", bases, "circle_x"), sauce = Sprite ("sauce", items, "sauce");
+		UISprite pie = Widget ("pie", items, "plate"), inside = Widget ("pie_inside", bases, "circle_");
+		UISprite insidex = Widget ("pie_insidex", bases, "circle_x"), sauce = Widget ("sauce", items, "sauce");
 		foreach (string n in new[] { "circle", "square", "heart" }) {
-			pizza_base_button b = Sprite ("base_" + n, bases, n).gameObject.AddComponent<pizza_base_button> ();
+			pizza_base_button b = Widget ("base_" + n, bases, n).gameObject.AddComponent<pizza_base_button> ();
 			b.pie_obj = pie.gameObject;
 			b.pie_inside_obj = inside.gameObject;
 			b.pie_insidex_obj = insidex;
@@ -218,7 +218,7 @@ public static class Program {
 		menu_tween.tag = "other_t";
 		menu_tween.AddComponent<UIPlayTween> ().tweenTarget = menu;
 		foreach (string n in new[] { "mushroom", "olive", "pepper" })
-			Sprite (n, items, n, menu).gameObject.AddComponent<pizza_item_select> ();
+			Widget (n, items, n, menu).gameObject.AddComponent<pizza_item_select> ();
 		Make ("pizza").AddComponent<pizza_touch_drag> ();
 
 		GameObject bar = Make ("toolbar");
@@ -237,11 +237,11 @@ public static class Program {
 		pizza_cook cook = oven.AddComponent<pizza_cook> ();
 		cook.fire_obj = Make ("fire", oven);
 		cook.fire_obj.SetActive (false);
-		cook.bk_obj = Sprite ("grid", items, "grid", oven).gameObject;
+		cook.bk_obj = Widget ("grid", items, "grid", oven).gameObject;
 		cook.prog = Make ("progress", oven).AddComponent<UIProgressBar> ();
 		cook.move = move;
 		move.cook = cook;
-		UISprite finished = Sprite ("finished", items, "finished");
+		UISprite finished = Widget ("finished", items, "finished");
 		finished.color = new Color (1, 1, 1, 0);
 		move.twalpha = finished.gameObject.AddComponent<TweenAlpha> ();
 		move.particelx = Make ("particles");
