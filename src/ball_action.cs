@@ -25,7 +25,7 @@ public class ball_action : MonoBehaviour {
 		}
 	}
 
-	public void expoler(){
+	public void explode(){
 	
 		// The letter is spawned only when sparks exist. It appears at the fixed t_x, t_y, t_z, not
 		// at the ball.

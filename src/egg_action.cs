@@ -50,7 +50,7 @@ public class egg_action : MonoBehaviour {
 		}
 	}
 
-	public void expoler(){
+	public void explode(){
 		// With egg_life 3, the first tap shows the b1 crack and the second the b2 crack. The third
 		// hatches. Sparks, animation, new face and sound happen only on taps that do not hatch.
 		if (egg_life <= 1) {

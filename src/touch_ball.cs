@@ -35,7 +35,7 @@ public class touch_ball : MonoBehaviour {
 				Debug.Log(hit.transform.name);
 				if(hit.collider.gameObject.tag=="ball")
 				{   	 
-					hit.collider.gameObject.GetComponent <ball_action> ().expoler ();
+					hit.collider.gameObject.GetComponent <ball_action> ().explode ();
 				}
 				if(hit.collider.gameObject.tag=="wall")
 				{

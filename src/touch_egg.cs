@@ -37,7 +37,7 @@ public class touch_egg : MonoBehaviour {
 					Debug.Log("HIT ball");
 					// Objects tagged "ball" in this scene must carry egg_action, or GetComponent
 					// returns null and this throws.
-					hit.collider.gameObject.GetComponent <egg_action> ().expoler ();
+					hit.collider.gameObject.GetComponent <egg_action> ().explode ();
 				}
 				if(hit.collider.gameObject.tag=="wall")
 				{

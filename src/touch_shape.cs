@@ -34,7 +34,7 @@ public class touch_shape : MonoBehaviour {
 				{   	 
 					// Shapes tagged "ball" must carry ball_action, or GetComponent returns null
 					// and this throws.
-					hit.collider.gameObject.GetComponent <ball_action> ().expoler ();
+					hit.collider.gameObject.GetComponent <ball_action> ().explode ();
 				}
 				if(hit.collider.gameObject.tag=="wall")
 				{
