@@ -15,19 +15,19 @@ public class mod_admob
 	private static bool need_show;
 
 	private static InterstitialAd interstitial;
-	private static banner_timer xads;
+	private static banner_timer timer;
 
 	public static void init_ads(string xkey = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX")
 	{
 		// Needs an active scene object named "banner_timer" that has a banner_timer component.
 		// Otherwise Find returns null and GetComponent throws.
-		xads = GameObject.Find ("banner_timer").GetComponent<banner_timer> ();
+		timer = GameObject.Find ("banner_timer").GetComponent<banner_timer> ();
 		key = xkey;
 	}
 
 	public static void init_Fullads(string xkey = "ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY")
 	{
-		xads = GameObject.Find ("banner_timer").GetComponent<banner_timer> ();
+		timer = GameObject.Find ("banner_timer").GetComponent<banner_timer> ();
 		FullScreenkey = xkey;
 
 		// Starts loading an interstitial at once, so one is likely ready by the first
@@ -178,9 +178,9 @@ public class mod_admob
 		if (need_show == true) {
 			Debug.Log ("Show Right now");
 			need_show = false;
-			xads.showAdmobFull ();
+			timer.showAdmobFull ();
 		} else {
-			xads.showLoad (false);
+			timer.showLoad (false);
 			Debug.Log ("Show not Right now!!!");
 		}
 	}
@@ -188,7 +188,7 @@ public class mod_admob
 	public static void HandleAdClosedFullScreen (object sender, EventArgs args)
 	{
 		Debug.Log ("HandleAdClosedFullScreen event received." + args);
-		xads.showLoad (false);
+		timer.showLoad (false);
 		// An interstitial can be shown only once. After it closes it is dropped and the next one
 		// requested, so one is ready for the next show.
 		interstitial.Destroy ();
@@ -199,7 +199,7 @@ public class mod_admob
 	public static void HandleAdFailedToLoadFullscreen(object sender, AdFailedToLoadEventArgs args)
 	{
 		Debug.Log ("Interstitial Failed to load: " + args.Message);
-		xads.showLoad (false);
+		timer.showLoad (false);
 	}
 
 	public static void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
