@@ -17,10 +17,6 @@ public class touch_egg : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 dir = Input.acceleration;
-		dir = dir.normalized; // m/s/s
-
-
 		if (Input.GetMouseButtonDown(0))
 			
 		{

@@ -16,10 +16,6 @@ public class touch_shape : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 dir = Input.acceleration;
-		dir = dir.normalized; // m/s/s
-
-
 		if (Input.GetMouseButtonDown(0))
 			
 		{
